@@ -29,6 +29,7 @@ namespace braberio
 
             });
             services.AddMvc();
+            services.AddProblemDetails();
             services.AddControllers();
             services.Configure<JsonOptions>(options =>
             {

@@ -1,0 +1,6 @@
+namespace braberio.Services
+{
+    public static class Postgres_Connect
+    {
+    }
+}
