@@ -37,6 +37,7 @@ public class ServiceTests
 
         var ui = await client.GetAsync("/swagger/index.html");
         Assert.Equal(HttpStatusCode.OK, ui.StatusCode);
+        Assert.Contains("{\"url\":\"/swagger/v1/swagger.json\",\"name\":\"My API V1\"}", await client.GetStringAsync("/swagger/index.js"));
 
         var request = new HttpRequestMessage(HttpMethod.Get, "/no-such-path");
         request.Headers.Add("Origin", "http://example.org");
