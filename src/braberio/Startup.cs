@@ -69,13 +69,7 @@ namespace braberio
                 options.AllowAnyHeader();
             });
             app.UseExceptionHandler();
-            app.UseEndpoints(endpoints =>
-            {
-                endpoints.MapControllers();
-            });
-
-            // These run after UseEndpoints, so they only see requests that reach the end of the
-            // pipeline.
+            // These run before UseEndpoints, so they also see requests that controllers handle.
             if (env.IsDevelopment())
             {
                 app.UseDeveloperExceptionPage();
@@ -84,6 +78,10 @@ namespace braberio
             {
                 app.UseHttpsRedirection();
             }
+            app.UseEndpoints(endpoints =>
+            {
+                endpoints.MapControllers();
+            });
         }
     }
 }

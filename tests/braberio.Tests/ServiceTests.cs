@@ -53,6 +53,22 @@ public class ServiceTests
     }
 
     [Fact]
+    public async Task Controller_route_is_redirected_to_https_in_production()
+    {
+        using var host = Program.CreateHostBuilder(new[] { "--urls", "http://127.0.0.1:0", "--environment", "Production", "--https_port", "5001" })
+            .ConfigureServices(services => services.AddControllers().AddApplicationPart(typeof(PingController).Assembly))
+            .Build();
+        await host.StartAsync();
+        var address = host.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
+        using var client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri(address) };
+
+        var response = await client.GetAsync("/ping");
+        Assert.Equal(HttpStatusCode.TemporaryRedirect, response.StatusCode);
+        Assert.Equal("https://127.0.0.1:5001/ping", response.Headers.Location.ToString());
+        await host.StopAsync();
+    }
+
+    [Fact]
     public void Mvc_json_keeps_thai_text_and_every_action_is_time_bounded()
     {
         using var host = Program.CreateHostBuilder(Array.Empty<string>()).Build();
@@ -84,4 +100,11 @@ public class ServiceTests
             return new ActionExecutedContext(actionContext, filters, null);
         });
     }
+}
+
+[Route("ping")]
+public class PingController : ControllerBase
+{
+    [HttpGet]
+    public string Get() => "pong";
 }
